@@ -1,0 +1,64 @@
+using System;
+using UIACTIVEXLib;
+using System.Runtime.InteropServices;
+
+namespace ChangeVatCommerce
+{
+    [
+    Guid("8065CEE5-FE18-44D8-B5C0-04D31AC3CEB1"),
+    ComVisible(true)
+    ]
+    public class ChangeVatCommerceView: IDialog
+    {
+        #region IDialog Members
+
+        /// <summary>
+        /// Always reports an empty caption, and assigned values are discarded.
+        /// </summary>
+        public string Caption
+        {
+            get
+            {
+                return "";
+            }
+            set
+            {
+                
+            }
+        }
+
+        /// <summary>
+        /// Returns 1 when the dialog ends with OK, and 2 for any other result.
+        /// </summary>
+        public int View(object Object, int ParentWindow, int ViewInFrame)
+        {
+            Form1 ch = new Form1();
+            if (ch.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            {
+                return 1;
+            }
+            else
+            {
+                return 2;
+            }            
+        }
+
+        /// <summary>
+        /// Uses the same result codes as View.
+        /// </summary>
+        public int ViewModal(object Object)
+        {
+            Form1 ch = new Form1();
+            if (ch.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            {
+                return 1;
+            }
+            else
+            {
+                return 2;
+            }            
+        }
+
+        #endregion
+    }
+}
