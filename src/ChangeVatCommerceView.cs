@@ -32,7 +32,7 @@ namespace ChangeVatCommerce
         /// </summary>
         public int View(object Object, int ParentWindow, int ViewInFrame)
         {
-            Form1 ch = new Form1();
+            ChangeVat ch = new ChangeVat();
             if (ch.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 return 1;
@@ -48,7 +48,7 @@ namespace ChangeVatCommerce
         /// </summary>
         public int ViewModal(object Object)
         {
-            Form1 ch = new Form1();
+            ChangeVat ch = new ChangeVat();
             if (ch.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 return 1;

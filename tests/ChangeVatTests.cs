@@ -1,0 +1,94 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using ChangeVatCommerce;
+using ORDERSERVERLib;
+using UIACTIVEXLib;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ChangeVatCommerce.Tests
+{
+    public class ChangeVatTests
+    {
+        /// <summary>
+        /// Runs act on the dialog that View opens, once its modal loop is running.
+        /// </summary>
+        static int ViewAndThen(Action<ChangeVat> act)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f is ChangeVat)
+                    {
+                        timer.Stop();
+                        act((ChangeVat)f);
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                IDialog dialog = new ChangeVatCommerceView();
+                return dialog.View(null, 0, 0);
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ViewReturns2WhenTheDialogIsClosed()
+        {
+            Assert.Equal(2, ViewAndThen(f => f.Close()));
+        }
+
+        [Fact]
+        public void LoadListsTheRatesAndSelectsTheCurrentOne()
+        {
+            using (var form = new ChangeVat())
+            {
+                foreach (double rate in new[] { 24.0, 13.0, 6.0 })
+                    form.vatCat.Add(new VatCategory { VatPerc = rate });
+                form.CurrentVatCat = new VatCategory { VatPerc = 13 };
+                form.Show();
+                var combo = (ComboBox)form.Controls["ExistingVat"];
+                Assert.Equal(new object[] { 24.0, 13.0, 6.0 }, combo.Items.Cast<object>());
+                Assert.Equal(1, combo.SelectedIndex);
+                form.Close();
+            }
+        }
+
+        [Theory]
+        [InlineData("0,05", true)]
+        [InlineData("0,5", true)]
+        [InlineData("0,03", false)]
+        [InlineData("5", true)]
+        public void RoundingMustDivideOneUnit(string amount, bool valid)
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("el-GR");
+            try
+            {
+                using (var form = new ChangeVat())
+                {
+                    form.RoundingTxt.Text = amount;
+                    MethodInfo validate = typeof(ChangeVat).GetMethod("ValidateRounding", BindingFlags.NonPublic | BindingFlags.Instance);
+                    Assert.Equal(valid, (bool)validate.Invoke(form, null));
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+    }
+}
