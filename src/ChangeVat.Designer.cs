@@ -34,6 +34,7 @@ namespace ChangeVatCommerce
             this.NewVat = new System.Windows.Forms.TextBox();
             this.label3 = new System.Windows.Forms.Label();
             this.RoundingTxt = new System.Windows.Forms.TextBox();
+            this.OkBtn = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // ExistingVat
@@ -87,11 +88,23 @@ namespace ChangeVatCommerce
             this.RoundingTxt.TextChanged += new System.EventHandler(this.RoundingTxt_TextChanged);
             this.RoundingTxt.Leave += new System.EventHandler(this.RoundingTxt_Leave);
             // 
+            // OkBtn
+            // 
+            this.OkBtn.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.OkBtn.Location = new System.Drawing.Point(596, 13);
+            this.OkBtn.Name = "OkBtn";
+            this.OkBtn.Size = new System.Drawing.Size(75, 23);
+            this.OkBtn.TabIndex = 6;
+            this.OkBtn.Text = "OK";
+            this.OkBtn.UseVisualStyleBackColor = true;
+            // 
             // ChangeVat
             // 
+            this.AcceptButton = this.OkBtn;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(681, 53);
+            this.Controls.Add(this.OkBtn);
             this.Controls.Add(this.RoundingTxt);
             this.Controls.Add(this.label3);
             this.Controls.Add(this.NewVat);
@@ -118,5 +131,6 @@ namespace ChangeVatCommerce
         public System.Windows.Forms.TextBox NewVat;
         private System.Windows.Forms.Label label3;
         public System.Windows.Forms.TextBox RoundingTxt;
+        private System.Windows.Forms.Button OkBtn;
     }
 }

@@ -16,28 +16,42 @@ namespace ChangeVatCommerce.Tests
     public class ChangeVatTests
     {
         /// <summary>
-        /// Runs act on the dialog that View opens, once its modal loop is running.
+        /// Runs act on the dialog that View opens, once its modal loop is running; a dialog
+        /// still open on the next tick is closed with a valid amount, so a broken job fails
+        /// instead of hanging.
         /// </summary>
         static int ViewAndThen(Action<ChangeVat> act)
         {
+            Exception error = null;
+            bool acted = false;
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms)
                 {
-                    if (f is ChangeVat)
+                    var form = f as ChangeVat;
+                    if (form == null)
+                        continue;
+                    if (acted)
                     {
-                        timer.Stop();
-                        act((ChangeVat)f);
+                        form.RoundingTxt.Text = "";
+                        form.Close();
                         return;
                     }
+                    acted = true;
+                    try { act(form); }
+                    catch (Exception ex) { error = ex; }
+                    return;
                 }
             };
             timer.Start();
             try
             {
                 IDialog dialog = new ChangeVatCommerceView();
-                return dialog.View(null, 0, 0);
+                int result = dialog.View(null, 0, 0);
+                if (error != null)
+                    throw error;
+                return result;
             }
             finally
             {
@@ -49,6 +63,26 @@ namespace ChangeVatCommerce.Tests
         public void ViewReturns2WhenTheDialogIsClosed()
         {
             Assert.Equal(2, ViewAndThen(f => f.Close()));
+        }
+
+        [Fact]
+        public void ViewReturns1WhenOkIsClicked()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("el-GR");
+            try
+            {
+                Assert.Equal(1, ViewAndThen(f =>
+                {
+                    f.NewVat.Text = "24";
+                    f.RoundingTxt.Text = "0,05";
+                    ((Button)f.Controls["OkBtn"]).PerformClick();
+                }));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
