@@ -12,18 +12,20 @@ namespace ChangeVatCommerce
     {
         #region IDialog Members
 
+        private string caption = "";
+
         /// <summary>
-        /// Always reports an empty caption, and assigned values are discarded.
+        /// Keeps the caption that the host sets and returns it; "" until one is set.
         /// </summary>
         public string Caption
         {
             get
             {
-                return "";
+                return caption;
             }
             set
             {
-                
+                caption = value;
             }
         }
 
