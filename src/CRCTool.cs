@@ -166,7 +166,7 @@ public class CRCTool{
     uint crc = 0x00000000;
     for (uint i = 0; i < p.Length; i++)
     {
-        byte index = (byte) crc;
+        byte index = (byte) (crc ^ p[i]);
         crc = (uint) ((crc >> 8 ) ^ CRCTbl[index]);
     }
     return crc;
