@@ -59,6 +59,23 @@ namespace ChangeVatCommerce.Tests
             }
         }
 
+        /// <summary>
+        /// Runs act with the users' Greek culture, where a comma is the decimal separator.
+        /// </summary>
+        static void InGreekCulture(Action act)
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("el-GR");
+            try
+            {
+                act();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         [Fact]
         public void ViewReturns2WhenTheDialogIsClosed()
         {
@@ -68,21 +85,12 @@ namespace ChangeVatCommerce.Tests
         [Fact]
         public void ViewReturns1WhenOkIsClicked()
         {
-            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("el-GR");
-            try
+            InGreekCulture(() => Assert.Equal(1, ViewAndThen(f =>
             {
-                Assert.Equal(1, ViewAndThen(f =>
-                {
-                    f.NewVat.Text = "24";
-                    f.RoundingTxt.Text = "0,05";
-                    ((Button)f.Controls["OkBtn"]).PerformClick();
-                }));
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentCulture = culture;
-            }
+                f.NewVat.Text = "24";
+                f.RoundingTxt.Text = "0,05";
+                ((Button)f.Controls["OkBtn"]).PerformClick();
+            })));
         }
 
         [Fact]
@@ -108,9 +116,7 @@ namespace ChangeVatCommerce.Tests
         [InlineData("5", true)]
         public void RoundingMustDivideOneUnit(string amount, bool valid)
         {
-            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("el-GR");
-            try
+            InGreekCulture(() =>
             {
                 using (var form = new ChangeVat())
                 {
@@ -118,11 +124,7 @@ namespace ChangeVatCommerce.Tests
                     MethodInfo validate = typeof(ChangeVat).GetMethod("ValidateRounding", BindingFlags.NonPublic | BindingFlags.Instance);
                     Assert.Equal(valid, (bool)validate.Invoke(form, null));
                 }
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentCulture = culture;
-            }
+            });
         }
     }
 }
