@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 using ORDERSERVERLib;
 
@@ -71,7 +72,7 @@ namespace ChangeVatCommerce
             }
 
             double num = 0;
-            Double.TryParse(RoundingTxt.Text, out num);
+            Double.TryParse(RoundingTxt.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.GetCultureInfo("el-GR"), out num);
             double mod=0.00;
             switch (decs)
             {

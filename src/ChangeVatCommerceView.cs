@@ -34,15 +34,17 @@ namespace ChangeVatCommerce
         /// </summary>
         public int View(object Object, int ParentWindow, int ViewInFrame)
         {
-            ChangeVat ch = new ChangeVat();
-            if (ch.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            using (ChangeVat ch = new ChangeVat())
             {
-                return 1;
+                if (ch.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    return 1;
+                }
+                else
+                {
+                    return 2;
+                }            
             }
-            else
-            {
-                return 2;
-            }            
         }
 
         /// <summary>
@@ -50,15 +52,17 @@ namespace ChangeVatCommerce
         /// </summary>
         public int ViewModal(object Object)
         {
-            ChangeVat ch = new ChangeVat();
-            if (ch.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            using (ChangeVat ch = new ChangeVat())
             {
-                return 1;
+                if (ch.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    return 1;
+                }
+                else
+                {
+                    return 2;
+                }            
             }
-            else
-            {
-                return 2;
-            }            
         }
 
         #endregion
